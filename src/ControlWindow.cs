@@ -106,6 +106,8 @@ public class ControlWindow : MonoBehaviour
             // Sets previous window position and scale
             windowEntity.transform.localScale = previousWindowScale;
             windowEntity.transform.position = previousWindowPosition;
+
+            controlHeaderState.isFullScreen = false;
         }
         
         // Sets scale for some Ui elements (header)

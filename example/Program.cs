@@ -1,0 +1,11 @@
+/* The start: runs the scene and prints it, then again after each line of input */
+using Scene scene = new Scene(args.Length > 0 ? args[0] : null);
+scene.RunFrames(1);
+scene.Print();
+string line;
+while ((line = Console.ReadLine()) != null)
+{
+    scene.Run(line);
+    scene.RunFrames(1);
+    scene.Print();
+}

@@ -1,0 +1,6 @@
+public enum ActionButton
+{
+    TrueToSize,
+    FullScreen,
+    Close
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ControlHeaderState : MonoBehaviour
+{
+    public bool isFullScreen;
+}

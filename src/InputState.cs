@@ -1,0 +1,5 @@
+public enum InputState
+{
+    Mouse,
+    Trackpad
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PersistencyManager : MonoBehaviour
+{
+    public QueueHttpController queueHttpController;
+
+    void Awake()
+    {
+        queueHttpController = GetComponent<QueueHttpController>();
+    }
+}

@@ -1,0 +1,8 @@
+[System.Serializable]
+public class WindowSettings
+{
+    public string title;
+    public int[] contentResolution;
+    public float[] scale;
+    public string workspaceId;
+}

@@ -1,0 +1,4 @@
+public class Workspace
+{
+    public string Id { get; set; }
+}

@@ -1,0 +1,6 @@
+/* Stand-in for Unity's BoxCollider */
+namespace UnityEngine;
+
+public class BoxCollider : Behaviour
+{
+}

@@ -1,0 +1,7 @@
+/* Stand-in for the Input System's ButtonControl */
+namespace UnityEngine.InputSystem.Controls;
+
+public class ButtonControl
+{
+    public bool wasPressedThisFrame;
+}

@@ -1,0 +1,6 @@
+/* Stand-in for Unity's RenderTexture */
+namespace UnityEngine;
+
+public class RenderTexture : Object
+{
+}

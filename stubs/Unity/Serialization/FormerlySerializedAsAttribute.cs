@@ -1,0 +1,6 @@
+/* Stand-in for Unity's FormerlySerializedAs */
+namespace UnityEngine.Serialization;
+
+public class FormerlySerializedAsAttribute : System.Attribute
+{
+}

@@ -1,0 +1,6 @@
+/* Stand-in for Unity's UI RawImage */
+namespace UnityEngine.UI;
+
+public class RawImage : MonoBehaviour
+{
+}
