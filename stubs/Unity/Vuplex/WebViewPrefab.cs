@@ -1,4 +1,4 @@
-/* Stand-in for Vuplex's WebViewPrefab, the component that shows a web view */
+/* Stand-in for Vuplex's WebViewPrefab */
 using UnityEngine;
 
 namespace Vuplex.WebView;
