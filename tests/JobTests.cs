@@ -159,6 +159,7 @@ public class JobTests : IDisposable
         PointerUpListener listener = new GameObject("Listener").AddComponent<PointerUpListener>();
         listener.OnPointerUpCallback = () => calls++;
         listener.OnPointerUp(new PointerEventData { button = PointerEventData.InputButton.Right });
+        Assert.Equal(0, calls);
         listener.OnPointerUp(new PointerEventData { button = PointerEventData.InputButton.Left });
         Assert.Equal(1, calls);
     }
