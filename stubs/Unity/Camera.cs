@@ -1,5 +1,4 @@
 /* Stand-in for Unity's Camera */
-
 namespace UnityEngine;
 
 public class Camera : Behaviour

@@ -1,5 +1,4 @@
 /* Stand-in for Unity's Component */
-
 namespace UnityEngine;
 
 public class Component : Object

@@ -1,5 +1,4 @@
 /* Stand-in for Unity's GameObject */
-
 namespace UnityEngine;
 
 public class GameObject : Object

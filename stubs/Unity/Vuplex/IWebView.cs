@@ -1,4 +1,4 @@
-/* Stand-in for Vuplex's IWebView, here a class: the browser is not rebuilt, it only keeps its size and flags */
+/* Stand-in for Vuplex's IWebView, a class here: it only keeps its size and flags */
 namespace Vuplex.WebView;
 
 public class IWebView
