@@ -89,6 +89,7 @@ public class Scene : IDisposable
             panel.trackpadRawImage = Add<RawImage>("TrackpadRawImage" + category, panel.gameObject);
             panel.windowVideoPlayer = Add<VideoPlayer>("WindowVideo" + category, panel.gameObject);
             panel.trackpadVideoPlayer = Add<VideoPlayer>("TrackpadVideo" + category, panel.gameObject);
+            panel.trackpadVideoPlayer.targetTexture = new RenderTexture();
         }
 
         GameObject themesObject = Root("Themes");

@@ -30,6 +30,7 @@ public class PagePanelController : MonoBehaviour
     
     public int lastButtonIndex;
     private TutorialPanelController tutorialPanelController;
+    private RenderTexture trackpadTexture;
 
     /*
     Awake is the first function called on the script, it allows to get the proper references to the componentsthat are going to be used
@@ -37,6 +38,7 @@ public class PagePanelController : MonoBehaviour
     private void Awake()
     {
         tutorialPanelController = transform.parent.GetComponent<TutorialPanelController>();
+        trackpadTexture = trackpadVideoPlayer.targetTexture;
         
         SetButtonStatus(0);
     }
@@ -77,6 +79,7 @@ public class PagePanelController : MonoBehaviour
             trackpadImage?.gameObject.SetActive(false);
             trackpadRawImage?.gameObject.SetActive(true);
 
+            trackpadVideoPlayer.targetTexture = trackpadTexture;
             SetupPlayer(trackpadVideoPlayer, trackpadVideoPath);
             StartCoroutine(PlayPrepared(trackpadVideoPlayer));
         }

@@ -37,6 +37,8 @@ public class JobTests : IDisposable
         Assert.True(panel.windowVideoPlayer.isPlaying && panel.trackpadVideoPlayer.isPlaying && panel.trackpadRawImage.gameObject.activeSelf);
         scene.Run("click Page02");
         Assert.True(panel.trackpadImage.gameObject.activeSelf && !panel.trackpadVideoPlayer.isPlaying);
+        scene.Run("click Page00");
+        Assert.NotNull(panel.trackpadVideoPlayer.targetTexture);
     }
 
     [Fact]
