@@ -5,7 +5,14 @@ scene.Print();
 string line;
 while ((line = Console.ReadLine()) != null)
 {
-    scene.Run(line);
+    try
+    {
+        scene.Run(line);
+    }
+    catch (Exception exception)
+    {
+        Console.Error.WriteLine(exception.Message);
+    }
     scene.RunFrames(1);
     scene.Print();
 }

@@ -6,9 +6,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/*
-A test a job, through the example's scene, with the rules each rests on
-*/
 public class JobTests : IDisposable
 {
     private readonly Scene scene = new Scene(null);
