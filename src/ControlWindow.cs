@@ -174,9 +174,9 @@ public class ControlWindow : MonoBehaviour
         
         windowEntity.headerEntity.transform.localScale = headerPanelScale;
         
-        foreach (Transform controlWindowUi in windowEntity.headerEntity.transform)
+        foreach (Transform child in windowEntity.headerEntity.transform)
         {
-            controlWindowUi.transform.localScale = scale;
+            child.transform.localScale = scale;
         }
     }
 }
