@@ -24,9 +24,9 @@ public class ControlWindowUi : MonoBehaviour
         /*
         Iterates all the buttons and sets the default icon
         */
-        foreach (Button icon in buttons) 
+        foreach (Button button in buttons) 
         {
-            icon.image.sprite = defaultIcon;
+            button.image.sprite = defaultIcon;
         }
         controlWindowState = ControlWindowState.Default;
     }
